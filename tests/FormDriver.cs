@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace EvnoMex.Tests
+{
+    /// <summary>Drives a form through its own handlers and controls, and answers the modal dialogs a job opens.</summary>
+    static class FormDriver
+    {
+        const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static FormDriver()
+        {
+            // the per-user toolbox folder (registration code, usage record) of the tests is a folder of their own
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", NewFolder());
+        }
+
+        public static string NewFolder()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "nexrad_tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        public static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, Members).GetValue(form);
+        }
+
+        public static object Call(object form, string method, params object[] args)
+        {
+            MethodInfo m = form.GetType().GetMethods(Members).Single(x => x.Name == method && x.GetParameters().Length == args.Length &&
+                x.GetParameters().Zip(args, (p, a) => a == null || p.ParameterType.IsInstanceOfType(a)).All(ok => ok));
+            return m.Invoke(form, args);
+        }
+
+        /// <summary>Runs a program's Main and closes the window it shows; returns that window's title and icon width.</summary>
+        public static Tuple<string, int> Start(Assembly program)
+        {
+            Tuple<string, int> shown = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible);
+                if (f == null) return;
+                shown = Tuple.Create(f.Text, f.Icon.Width);
+                timer.Stop();
+                f.Close();
+            };
+            timer.Start();
+            MethodInfo main = program.EntryPoint;
+            main.Invoke(null, main.GetParameters().Length == 0 ? null : new object[] { new string[0] });
+            return shown;
+        }
+
+        /// <summary>Runs a job; each file dialog it opens picks the next of files, each other modal window is read and closed.</summary>
+        public static List<string> Answer(Action job, params string[] files)
+        {
+            List<string> shown = new List<string>();
+            Queue<string> toPick = new Queue<string>(files);
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    FileDialog dialog = f.GetType().GetField("owner", Members)?.GetValue(f) as FileDialog;
+                    if (dialog != null)
+                    {
+                        Get<ComboBox>(dialog, "fileNameComboBox").Text = toPick.Dequeue();
+                        Get<Button>(dialog, "openSaveButton").PerformClick();
+                        continue;
+                    }
+                    string text = f.GetType().GetField("msgbox_text", Members)?.GetValue(f) as string
+                                  ?? string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text));
+                    shown.Add(f.Text + ": " + text);
+                    f.DialogResult = DialogResult.OK;
+                }
+            };
+            timer.Start();
+            try
+            {
+                job();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return shown;
+        }
+    }
+}
