@@ -30,7 +30,9 @@ namespace EvnoMex.Tests
 
         public static T Get<T>(object form, string field)
         {
-            return (T)form.GetType().GetField(field, Members).GetValue(form);
+            Type type = form.GetType();
+            while (type.GetField(field, Members) == null) type = type.BaseType;
+            return (T)type.GetField(field, Members).GetValue(form);
         }
 
         public static object Call(object form, string method, params object[] args)
@@ -47,7 +49,7 @@ namespace EvnoMex.Tests
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible);
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Assembly == program);
                 if (f == null) return;
                 shown = Tuple.Create(f.Text, f.Icon.Width);
                 timer.Stop();
@@ -57,6 +59,39 @@ namespace EvnoMex.Tests
             MethodInfo main = program.EntryPoint;
             main.Invoke(null, main.GetParameters().Length == 0 ? null : new object[] { new string[0] });
             return shown;
+        }
+
+        /// <summary>A raw data file of SFWMD's export in a new folder: its header line, then the given lines.</summary>
+        public static string Raw(params string[] lines)
+        {
+            string file = Path.Combine(NewFolder(), "raw.dat");
+            File.WriteAllLines(file, new[] { "PIXEL_ID,DATE,TIME,VALUE" }.Concat(lines));
+            return file;
+        }
+
+        /// <summary>The time steps of a dfs0 stand-in: date and time, tab, value.</summary>
+        public static string[] Steps(string dfs0File)
+        {
+            return File.ReadAllLines(dfs0File).Where(l => char.IsDigit(l[0])).ToArray();
+        }
+
+        /// <summary>A SHE file whose [PrecipitationRate] holds a time series for each grid code.</summary>
+        public static string She(string folder, params string[] gridCodes)
+        {
+            Directory.CreateDirectory(folder);
+            List<string> lines = new List<string> { "[MIKESHE_FLOWMODEL]", "   [PrecipitationRate]", "      Touched = 1" };
+            for (int i = 0; i < gridCodes.Length; i++)
+            {
+                lines.Add("      [TIME_SERIES_" + (i + 1) + "]");
+                lines.Add("         GRIDCODE = " + gridCodes[i]);
+                lines.Add("         FILE_NAME = |.\\old\\" + gridCodes[i] + ".dfs0|");
+                lines.Add("         ITEM_NUMBERS = 3");
+                lines.Add("      EndSect  // TIME_SERIES_" + (i + 1));
+            }
+            lines.AddRange(new[] { "   EndSect  // PrecipitationRate", "   [Other]", "      ITEM_NUMBERS = 7", "   EndSect  // Other", "EndSect  // MIKESHE_FLOWMODEL" });
+            string file = Path.Combine(folder, "model.she");
+            File.WriteAllLines(file, lines);
+            return file;
         }
 
         /// <summary>Runs a job; each file dialog it opens picks the next of files, each other modal window is read and closed.</summary>

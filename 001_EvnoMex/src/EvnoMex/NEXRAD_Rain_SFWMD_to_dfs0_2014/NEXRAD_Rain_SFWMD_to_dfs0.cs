@@ -1366,6 +1366,7 @@ namespace EvnoMex
                 _currentRegistration.FilePath[2] = sDir;
 
                 UpdateInitialDir(sDir);
+                updateComboBox_Path(sDir, 2);
 
                 _logfile.WriteLine("Dfs0 file name: " + textBox_NameDfs0.Text); 
                 _logfile.WriteLine("File path: " + sDir);
@@ -1409,6 +1410,7 @@ namespace EvnoMex
                 _currentRegistration.FilePath[3] = sDir;
 
                 UpdateInitialDir(sDir);
+                updateComboBox_Path(sDir, 3);
 
                 _logfile.WriteLine("SHE file name: " + textBox_NameSHE.Text);
                 _logfile.WriteLine("File path: " + sDir);
