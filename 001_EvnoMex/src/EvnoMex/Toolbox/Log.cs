@@ -15,7 +15,7 @@ namespace EvnoMex
         {
             Close(false);
             _fileName = Path.Combine(path, Path.GetFileNameWithoutExtension(fileName) + ".log");
-            _writer = new StreamWriter(_fileName, false, Encoding.UTF8);
+            _writer = new StreamWriter(_fileName, false, Encoding.UTF8) { AutoFlush = true };
             _writer.WriteLine(header);
             _writer.WriteLine(DateTime.Now.ToString());
         }
