@@ -7,17 +7,9 @@ namespace EvnoMex.Tests
 {
     public class Form2014Tests
     {
-        static readonly string[] _rain =
-        {
-            "10390,01/01/2010,0100,0.120", "10390,01/01/2010,0200,0.000", "10390,01/01/2010,0500,0.250", "10390,01/02/2010,0100,0.050",
-            "10391,01/01/2010,0100,0.300", "10391,01/01/2010,0200,0.100"
-        };
-
         static NEXRAD_Rain_SFWMD_to_dfs0 Open(string rawFile)
         {
-            NEXRAD_Rain_SFWMD_to_dfs0 form = new NEXRAD_Rain_SFWMD_to_dfs0();
-            FormDriver.Answer(() => FormDriver.Call(form, "button_FileRaw_Click", null, null), rawFile);
-            return form;
+            return FormDriver.Open(new NEXRAD_Rain_SFWMD_to_dfs0(), rawFile);
         }
 
         static string[] Create(NEXRAD_Rain_SFWMD_to_dfs0 form, bool nonEquidistant)
@@ -30,7 +22,7 @@ namespace EvnoMex.Tests
         [Fact]
         public void OpeningARawFilePreviewsItAndFindsItsColumns()
         {
-            NEXRAD_Rain_SFWMD_to_dfs0 form = Open(FormDriver.Raw(_rain));
+            NEXRAD_Rain_SFWMD_to_dfs0 form = Open(FormDriver.Raw(FormDriver.Rain));
 
             Assert.Equal("10390,01/01/2010,0100,0.120", FormDriver.Get<ListBox>(form, "listBox_preview").Items[1]);
             Assert.Equal(new[] { "PIXEL_ID", "DATE", "VALUE" }, new[] { "label_PixelIDH", "label_DateTimeH", "label_ValueH" }.Select(l => FormDriver.Get<Label>(form, l).Text));
@@ -53,7 +45,7 @@ namespace EvnoMex.Tests
         [Fact]
         public void PeriodAndTimeStepAreSetFromTheRawData()
         {
-            NEXRAD_Rain_SFWMD_to_dfs0 form = Open(FormDriver.Raw(_rain.Concat(new[] { "10391,01/01/2010,0300,x" }).ToArray()));
+            NEXRAD_Rain_SFWMD_to_dfs0 form = Open(FormDriver.Raw(FormDriver.Rain.Concat(new[] { "10391,01/01/2010,0300,x" }).ToArray()));
 
             var shown = FormDriver.Answer(() => FormDriver.Call(form, "button_TimeFromRawData_Click", null, null));
 
@@ -66,7 +58,7 @@ namespace EvnoMex.Tests
         [Fact]
         public void Dfs0OfTheFirstPixelOnlyOnTheEquidistantAxis()
         {
-            string raw = FormDriver.Raw(_rain);
+            string raw = FormDriver.Raw(FormDriver.Rain);
             string folder = Path.GetDirectoryName(raw);
             NEXRAD_Rain_SFWMD_to_dfs0 form = Open(raw);
 
@@ -84,7 +76,7 @@ namespace EvnoMex.Tests
         [Fact]
         public void NonEquidistantAxisKeepsTheRainAndTheZerosBesideIt()
         {
-            string raw = FormDriver.Raw(_rain);
+            string raw = FormDriver.Raw(FormDriver.Rain);
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(raw), "10390.dfs0"), "old");
             NEXRAD_Rain_SFWMD_to_dfs0 form = Open(raw);
 
@@ -99,7 +91,7 @@ namespace EvnoMex.Tests
         [Fact]
         public void ATimeStepLongerThanTheDataIsAnError()
         {
-            NEXRAD_Rain_SFWMD_to_dfs0 form = Open(FormDriver.Raw(_rain));
+            NEXRAD_Rain_SFWMD_to_dfs0 form = Open(FormDriver.Raw(FormDriver.Rain));
             FormDriver.Answer(() => FormDriver.Call(form, "button_TimeFromRawData_Click", null, null));
             FormDriver.Get<ComboBox>(form, "comboBox_TimeStepUnit").SelectedIndex = 0;
             FormDriver.Get<NumericUpDown>(form, "numericUpDown_TimeStep").Value = 90;
@@ -113,15 +105,9 @@ namespace EvnoMex.Tests
         public void SheFilePointsAtTheDfs0FilesOfAnotherFolder()
         {
             string root = FormDriver.NewFolder();
-            string dfs0 = Path.Combine(root, "dfs0", "10390.dfs0");
-            Directory.CreateDirectory(Path.GetDirectoryName(dfs0));
-            File.WriteAllText(dfs0, "");
-            string she = FormDriver.She(Path.Combine(root, "she"), "10390", "10391");
             NEXRAD_Rain_SFWMD_to_dfs0 form = new NEXRAD_Rain_SFWMD_to_dfs0();
 
-            FormDriver.Answer(() => FormDriver.Call(form, "button_FileDfs0_Click", null, null), dfs0);
-            FormDriver.Answer(() => FormDriver.Call(form, "button_FileSHE_Click", null, null), she);
-            var shown = FormDriver.Answer(() => FormDriver.Call(form, "button_ModifySHE_Click", null, null));
+            var shown = FormDriver.ModifyShe(form, root);
 
             string[] lines = File.ReadAllLines(Path.Combine(root, "she", "model_rain.she")).Select(l => l.Trim()).ToArray();
             Assert.Equal("FILE_NAME = |.\\..\\dfs0\\10390.dfs0|", lines[5]);

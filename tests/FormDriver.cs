@@ -61,6 +61,13 @@ namespace EvnoMex.Tests
             return shown;
         }
 
+        /// <summary>Hourly rain of two pixels, with gaps.</summary>
+        public static readonly string[] Rain =
+        {
+            "10390,01/01/2010,0100,0.120", "10390,01/01/2010,0200,0.000", "10390,01/01/2010,0500,0.250", "10390,01/02/2010,0100,0.050",
+            "10391,01/01/2010,0100,0.300", "10391,01/01/2010,0200,0.100"
+        };
+
         /// <summary>A raw data file of SFWMD's export in a new folder: its header line, then the given lines.</summary>
         public static string Raw(params string[] lines)
         {
@@ -73,6 +80,46 @@ namespace EvnoMex.Tests
         public static string[] Steps(string dfs0File)
         {
             return File.ReadAllLines(dfs0File).Where(l => char.IsDigit(l[0])).ToArray();
+        }
+
+        /// <summary>Opens a raw file with the form's "..." button.</summary>
+        public static T Open<T>(T form, string rawFile)
+        {
+            Answer(() => Call(form, "button_FileRaw_Click", null, null), rawFile);
+            return form;
+        }
+
+        /// <summary>The 2011 and 2012 forms: period and time steps from the raw data, the options, then the dfs0 files.</summary>
+        public static void Create(Form form, int outputTimeStep, bool nonEquidistant, bool replaceUndefined)
+        {
+            Call(form, "button_TimeFromRawData_Click", null, null);
+            Get<ComboBox>(form, "comboBox_OutTS").SelectedIndex = outputTimeStep;
+            Get<CheckBox>(form, "checkBox_NonEq1").Checked = nonEquidistant;
+            Get<CheckBox>(form, "checkBox_Undefined").Checked = replaceUndefined;
+            Call(form, "button_CreateDfs0_Click", null, null);
+        }
+
+        public static string Dfs0(string raw, string pixelId)
+        {
+            return Path.Combine(Path.GetDirectoryName(raw), pixelId + ".dfs0");
+        }
+
+        /// <summary>root/dfs0/10390.dfs0 and root/she/model.she with time series 10390 and 10391.</summary>
+        public static string[] Dfs0AndShe(string root)
+        {
+            string dfs0 = Path.Combine(root, "dfs0", "10390.dfs0");
+            Directory.CreateDirectory(Path.GetDirectoryName(dfs0));
+            File.WriteAllText(dfs0, "");
+            return new[] { dfs0, She(Path.Combine(root, "she"), "10390", "10391") };
+        }
+
+        /// <summary>Picks the files of Dfs0AndShe with the form's "..." buttons, then modifies the SHE file.</summary>
+        public static List<string> ModifyShe(Form form, string root)
+        {
+            string[] files = Dfs0AndShe(root);
+            Answer(() => Call(form, "button_FileDfs0_Click", null, null), files[0]);
+            Answer(() => Call(form, "button_FileSHE_Click", null, null), files[1]);
+            return Answer(() => Call(form, "button_ModifySHE_Click", null, null));
         }
 
         /// <summary>A SHE file whose [PrecipitationRate] holds a time series for each grid code.</summary>
