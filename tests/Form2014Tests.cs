@@ -69,6 +69,7 @@ namespace EvnoMex.Tests
                 "2010-01-01 04:00:00\t0", "2010-01-01 05:00:00\t0.25" }, steps.Take(6));
             Assert.Contains("2010-01-02 01:00:00\t0.05", steps);
             Assert.False(File.Exists(Path.Combine(folder, "10391.dfs0")));
+            Assert.True(FormDriver.Get<RadioButton>(form, "radioButton_RawNonEquidistant").Checked); // the data have gaps
             Assert.Equal(new[] { "Trial version notification: Only the first 1 dfs0 files are created.\n1 dfs0 files were not created." }, shown.Select(s => s.Replace("\r", "")));
             Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Text == Path.Combine(folder, "raw.log"));
         }

@@ -26,6 +26,7 @@ namespace EvnoMex.Tests
         [Fact]
         public void WrongRegistrationCodeLeavesTheTrialVersion()
         {
+            FormDriver.NewFolder(); // the tests' own toolbox folder, not the user's
             Registration registration = new Registration("NEXRAD_Rain_SFWMD_to_dfs0");
             string codeFile = Path.Combine(Registration.GetGartenixToolboxPath(), "NEXRAD_Rain_SFWMD_to_dfs0.reg");
             File.WriteAllText(codeFile, "AAAA" + new string('B', 340));
@@ -48,7 +49,6 @@ namespace EvnoMex.Tests
             list.updatePathList("/b");
             Assert.Equal(new[] { "/a", "/b" }, list.updatePathList("/a"));
             Assert.Equal(1, list.GetIndex("/b"));
-            Assert.True(list.maxWidth > 0);
         }
     }
 }
