@@ -16,7 +16,6 @@ namespace EvnoMex
             ClientSize = new Size(460, 190);
 
             Label label = new Label();
-            label.Name = "label_About";
             label.Location = new Point(12, 12);
             label.Size = new Size(436, 130);
             label.Text = title + "\n" +
