@@ -141,6 +141,76 @@ namespace EvnoMex.Tests
             return file;
         }
 
+        /// <summary>15-minute rain of a day after 2001, and steps its dfs0 file keeps.</summary>
+        public static readonly string[] QuarterHours = { "10390,07/01/2010,0015,0.010", "10390,07/01/2010,0030,0.010", "10390,07/01/2010,0045,0.010", "10390,07/01/2010,0100,0.050", "10390,07/01/2010,0245,0.030" };
+        public static readonly HashSet<string> QuarterHourSteps = new HashSet<string> { "2010-07-01 00:15:00\t0.01", "2010-07-01 01:00:00\t0.05", "2010-07-01 02:45:00\t0.03" };
+
+        /// <summary>Hourly rain of the last day of 2001 and 15-minute rain of the first day of 2002, and steps its dfs0 file keeps.</summary>
+        public static readonly string[] Across2002 = { "10390,12/31/2001,0100,0.1", "10390,12/31/2001,0200,0.1", "10390,01/01/2002,0015,0.1", "10390,01/01/2002,1000,0.2", "10390,01/01/2002,2015,0.4" };
+        public static readonly HashSet<string> Across2002Steps = new HashSet<string> { "2001-12-31 02:00:00\t0.1", "2002-01-01 00:15:00\t0.1", "2002-01-01 10:00:00\t0.2", "2002-01-01 20:15:00\t0.4" };
+
+        /// <summary>The time steps of pixel 10390's dfs0 file beside a raw file.</summary>
+        public static HashSet<string> StepsOf10390(string raw)
+        {
+            return new HashSet<string>(Steps(Dfs0(raw, "10390")));
+        }
+
+        /// <summary>The 2011 and 2012 forms: sets the period of Rain, then converts a raw file of March in the same window; returns its start date and first dfs0 step.</summary>
+        public static string SecondRawFile(Form form)
+        {
+            Call(Open(form, Raw(Rain)), "button_TimeFromRawData_Click", null, null);
+            string march = Raw("10390,03/05/2010,0100,0.1", "10390,03/05/2010,0200,0.1");
+            Create(Open(form, march), 0, false, true);
+            return string.Join("/", new[] { "numericUpDown_DSmo", "numericUpDown_DSdd", "numericUpDown_DSyyyy" }.Select(n => Get<NumericUpDown>(form, n).Value)) + " " + Steps(Dfs0(march, "10390"))[0];
+        }
+
+        /// <summary>The 2011 and 2012 forms: the minimum time steps before and from 2002 and the input time step they read from hourly rain of 2001.</summary>
+        public static string[] TimeStepsOf2001(Form form)
+        {
+            Call(Open(form, Raw("10390,12/03/2001,0100,0.1", "10390,12/03/2001,0200,0.1")), "button_TimeFromRawData_Click", null, null);
+            return new[] { Get<TextBox>(form, "textBox_2001TS").Text, Get<TextBox>(form, "textBox_2002TS").Text, Get<ComboBox>(form, "comboBox_InTS").Text };
+        }
+
+        /// <summary>The 2011 and 2012 forms: Esc on the conversion button during each run on 2000 pixels; returns the status after each, and whether fewer dfs0 files than pixels were written.</summary>
+        public static string[] EscDuringEachRun(Form form)
+        {
+            string raw = RawOfPixels(2000);
+            Button button = Get<Button>(Open(form, raw), "button_CreateDfs0Raw");
+            ToolStripStatusLabel status = Get<ToolStripStatusLabel>(form, "toolStripStatusLabel1");
+            Esc(button, () => Call(form, "button_TimeFromRawData_Click", null, null));
+            string afterPeriod = status.Text;
+            Esc(button, () => Call(form, "button_CreateDfs0_Click", null, null));
+            return new[] { afterPeriod, status.Text, File.ReadAllLines(Path.Combine(Path.GetDirectoryName(raw), "raw.log")).Last(),
+                (Directory.GetFiles(Path.GetDirectoryName(raw), "*.dfs0").Length < 2000).ToString() };
+        }
+
+        /// <summary>A raw data file of many pixels, two hours of rain each.</summary>
+        public static string RawOfPixels(int pixels)
+        {
+            return Raw(Enumerable.Range(10000, pixels).SelectMany(p => new[] { p + ",01/01/2010,0100,0.1", p + ",01/01/2010,0200,0.2" }).ToArray());
+        }
+
+        /// <summary>Runs a job as Answer does while Esc is pressed on a control of the form, reaching it as a key press from the keyboard does.</summary>
+        public static List<string> Esc(Control control, Action job)
+        {
+            Timer timer = new Timer { Interval = 1 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                object[] keyDown = { Message.Create(control.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero) };
+                typeof(Control).GetMethod("WndProc", Members).Invoke(control, keyDown);
+            };
+            timer.Start();
+            try
+            {
+                return Answer(job);
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
         /// <summary>Runs a job; each file dialog it opens picks the next of files, each other modal window is read and closed.</summary>
         public static List<string> Answer(Action job, params string[] files)
         {

@@ -278,6 +278,7 @@ namespace EvnoMex
             {
               if (iItem == 1)
               {
+                DateTimeSingleCol = false;
                 if (cells.Length != _header.Length)
                 {
                   DateTimeSingleCol = true;
@@ -589,6 +590,7 @@ namespace EvnoMex
                   d = d.AddSeconds(t.Second);
                 }
 
+                _okChanging = true;
                 if ((d.Subtract(dStart).TotalMinutes < 0))
                 {
                   dStart = d;
@@ -665,6 +667,8 @@ namespace EvnoMex
       toolStripProgressBar1.Value = 100;
       tabControl1.Enabled = true;
 
+      if (TSmin1 == Int32.MaxValue) TSmin1 = TSmin2;
+      if (TSmin2 == Int32.MaxValue) TSmin2 = TSmin1;
       if (TSmin1 != TSmin2)
         comboBox_InTS.SelectedIndex = 0;
       else if (TSmin1 == 15)
@@ -707,6 +711,8 @@ namespace EvnoMex
       DateTime dEnd = new DateTime((int)numericUpDown_DEyyyy.Value, (int)numericUpDown_DEmo.Value, (int)numericUpDown_DEdd.Value);
 
       long nValues = (long)Math.Round(dEnd.Subtract(dStart).TotalMinutes / TSmin1) + 2;
+      if (dStart < d2002 && d2002 < dEnd)
+        nValues = (long)Math.Round(d2002.Subtract(dStart).TotalMinutes / TSmin1 + dEnd.Subtract(d2002).TotalMinutes / TSmin2) + 2;
       DateTime[] DateValue = new DateTime[nValues];
       float[] RainValue = new float[nValues];
 

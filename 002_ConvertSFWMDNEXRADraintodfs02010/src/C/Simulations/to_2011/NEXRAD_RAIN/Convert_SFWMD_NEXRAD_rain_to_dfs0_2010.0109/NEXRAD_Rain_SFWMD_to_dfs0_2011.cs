@@ -308,7 +308,7 @@ namespace EvnoMex
                             if (nRows == 1)
                             {
                                 _firstLine = segments;
-                                if (segments[(int)numericUpDown_Date.Value - 1].Contains(' ')) DateTimeSingleCol = true;
+                                DateTimeSingleCol = segments[(int)numericUpDown_Date.Value - 1].Contains(' ');
                                 ParseDateFormat();
                                 ParseTimeFormat();
                             }
@@ -626,6 +626,7 @@ namespace EvnoMex
                                     dt = dt.AddSeconds(d3.Second);
                                 }
 
+                                _okChanging = true;
                                 if (dt.Subtract(d1).TotalMinutes < 0)
                                 {
                                     d1 = dt;
@@ -697,6 +698,8 @@ namespace EvnoMex
             toolStripProgressBar1.Value = 100;
             tabControl1.Enabled = true;
 
+            if (TSmin1 == Int32.MaxValue) TSmin1 = TSmin2;
+            if (TSmin2 == Int32.MaxValue) TSmin2 = TSmin1;
             if (TSmin1 != TSmin2) comboBox_InTS.SelectedIndex = 0;
             else if (TSmin1 == 15) comboBox_InTS.SelectedIndex = 1;
             else if (TSmin1 == 60) comboBox_InTS.SelectedIndex = 2;
@@ -732,6 +735,7 @@ namespace EvnoMex
             DateTime d1 = new DateTime((int)numericUpDown_DSyyyy.Value, (int)numericUpDown_DSmo.Value, (int)numericUpDown_DSdd.Value);
             DateTime d2 = new DateTime((int)numericUpDown_DEyyyy.Value, (int)numericUpDown_DEmo.Value, (int)numericUpDown_DEdd.Value);
             long na = (long)(Math.Round(d2.Subtract(d1).TotalMinutes / TSmin1)) + 2; //num time steps
+            if (d1 < Jan1_2002 && Jan1_2002 < d2) na = (long)(Math.Round(Jan1_2002.Subtract(d1).TotalMinutes / TSmin1 + d2.Subtract(Jan1_2002).TotalMinutes / TSmin2)) + 2;
             DateTime[] aDateTime = new DateTime[na];
             float[] aValue = new float[na];
             long ni = 0;   // current index
@@ -2761,6 +2765,7 @@ namespace EvnoMex
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.KeyPreview = true;
             this.MaximizeBox = false;
             this.MaximumSize = new System.Drawing.Size(596, 745);
             this.MinimumSize = new System.Drawing.Size(596, 745);
