@@ -75,6 +75,51 @@ namespace EvnoMex.Tests
         }
 
         [Fact]
+        public void TheLastPixelOfAFileReachesTheEndOfThePeriod()
+        {
+            string raw = FormDriver.Raw(FormDriver.Rain.Take(4).ToArray());
+
+            Create(Open(raw), false);
+
+            string[] steps = FormDriver.Steps(Path.Combine(Path.GetDirectoryName(raw), "10390.dfs0"));
+            Assert.Equal(49, steps.Length);
+            Assert.Equal("2010-01-03 00:00:00\t0", steps.Last());
+        }
+
+        [Fact]
+        public void AfterAConversionTheDfs0BoxShowsTheRawFolderForTheSheFile()
+        {
+            string root = FormDriver.NewFolder(), raw = FormDriver.Raw(FormDriver.Rain);
+            string[] files = FormDriver.Dfs0AndShe(root);
+            NEXRAD_Rain_SFWMD_to_dfs0 form = new NEXRAD_Rain_SFWMD_to_dfs0();
+            FormDriver.Answer(() => FormDriver.Call(form, "button_FileDfs0_Click", null, null), files[0]);
+            FormDriver.Answer(() => FormDriver.Call(form, "button_FileSHE_Click", null, null), files[1]);
+
+            var shown = Create(FormDriver.Open(form, raw), false);
+            Assert.StartsWith("Trial version notification", Assert.Single(shown));
+            Assert.Equal(new[] { Path.GetDirectoryName(raw), "10391.dfs0" }, new[] { FormDriver.Get<ComboBox>(form, "comboBox_PathDfs0").Text, FormDriver.Get<TextBox>(form, "textBox_NameDfs0").Text });
+            Assert.True(FormDriver.Get<Button>(form, "button_ModifySHE").Enabled);
+            FormDriver.Answer(() => FormDriver.Call(form, "button_ModifySHE_Click", null, null));
+
+            Assert.Contains("FILE_NAME = |.\\..\\..\\" + Path.GetFileName(Path.GetDirectoryName(raw)) + "\\10390.dfs0|", File.ReadAllLines(Path.Combine(root, "she", "model_rain.she")).Select(l => l.Trim()));
+        }
+
+        [Fact]
+        public void EscStopsARunAfterThePixelBeingRead()
+        {
+            string raw = FormDriver.RawOfPixels(2000);
+            NEXRAD_Rain_SFWMD_to_dfs0 form = Open(raw);
+            Button button = FormDriver.Get<Button>(form, "button_CreateDfs0Raw");
+
+            FormDriver.Esc(button, () => FormDriver.Call(form, "button_TimeFromRawData_Click", null, null));
+            FormDriver.Esc(button, () => FormDriver.Call(form, "button_CreateDfs0_Click", null, null));
+
+            string[] log = File.ReadAllLines(Path.Combine(Path.GetDirectoryName(raw), "raw.log"));
+            Assert.Equal(2, log.Count(l => l == "  ESC key was pressed => process aborted."));
+            Assert.InRange(log.Count(l => l.Contains("values in an equidistant axis")), 1, 1999);
+        }
+
+        [Fact]
         public void NonEquidistantAxisKeepsTheRainAndTheZerosBesideIt()
         {
             string raw = FormDriver.Raw(FormDriver.Rain);

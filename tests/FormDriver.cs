@@ -211,7 +211,7 @@ namespace EvnoMex.Tests
             }
         }
 
-        /// <summary>Runs a job; each file dialog it opens picks the next of files, each other modal window is read and closed.</summary>
+        /// <summary>Runs a job; each file dialog it opens picks the next of files, each other modal window, and a file dialog past those files, is read and closed.</summary>
         public static List<string> Answer(Action job, params string[] files)
         {
             List<string> shown = new List<string>();
@@ -222,7 +222,7 @@ namespace EvnoMex.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                 {
                     FileDialog dialog = f.GetType().GetField("owner", Members)?.GetValue(f) as FileDialog;
-                    if (dialog != null)
+                    if (dialog != null && toPick.Count > 0)
                     {
                         Get<ComboBox>(dialog, "fileNameComboBox").Text = toPick.Dequeue();
                         Get<Button>(dialog, "openSaveButton").PerformClick();
@@ -231,7 +231,7 @@ namespace EvnoMex.Tests
                     string text = f.GetType().GetField("msgbox_text", Members)?.GetValue(f) as string
                                   ?? string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text));
                     shown.Add(f.Text + ": " + text);
-                    f.DialogResult = DialogResult.OK;
+                    f.DialogResult = dialog == null ? DialogResult.OK : DialogResult.Cancel;
                 }
             };
             timer.Start();

@@ -902,6 +902,7 @@ namespace EvnoMex
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.KeyPreview = true;
             this.MaximizeBox = false;
             this.MaximumSize = new System.Drawing.Size(595, 549);
             this.MinimumSize = new System.Drawing.Size(595, 549);

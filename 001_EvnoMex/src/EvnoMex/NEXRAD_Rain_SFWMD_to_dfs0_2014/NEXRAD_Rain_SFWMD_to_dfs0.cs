@@ -1022,7 +1022,7 @@ namespace EvnoMex
                     DateTime dt0 = DT[numberRowsPerPixel - 1];
                     Int64 sizeBefore = numberRowsPerPixel;
 
-                    for (Int64 i = 0; i < maxSpaceNeeded - 1 - sizeBefore; i++)
+                    for (Int64 i = 0; i < maxSpaceNeeded - sizeBefore; i++)
                     {
                         DT[numberRowsPerPixel] = dt0.AddMinutes((i + 1) * dtMinutes);
                         Value[numberRowsPerPixel] = 0f;
@@ -1090,7 +1090,9 @@ namespace EvnoMex
                 _logfile.WriteLine(Message + (numberPixelsUndefined != 0 ? Environment.NewLine + numberPixelsUndefined + " undefined values replaced with 0" : "") + msgID);
                 toolStripStatusLabel1.Text = Message;
 
+                _okChanging = true;
                 comboBox_PathDfs0.SelectedIndex = comboBox_PathRaw.SelectedIndex;
+                _okChanging = false;
                 textBox_NameDfs0.Text = pxId.ToString("0") + ".dfs0";
 
                 _UT.nExecutions++; // Only successful executions
