@@ -171,7 +171,7 @@ namespace EvnoMex.Tests
             return new[] { Get<TextBox>(form, "textBox_2001TS").Text, Get<TextBox>(form, "textBox_2002TS").Text, Get<ComboBox>(form, "comboBox_InTS").Text };
         }
 
-        /// <summary>The 2011 and 2012 forms: Esc on the conversion button during each run on 2000 pixels; returns the status after each, and whether fewer dfs0 files than pixels were written.</summary>
+        /// <summary>The 2011 and 2012 forms: Esc on the conversion button during each run on 2000 pixels; returns the status after each, the last line of the log, and whether fewer dfs0 files than pixels were written.</summary>
         public static string[] EscDuringEachRun(Form form)
         {
             string raw = RawOfPixels(2000);
