@@ -43,6 +43,17 @@ namespace EvnoMex.Tests
         }
 
         [Fact]
+        public void ARawFileOfOneLineOrOfElevenColumnsIsPreviewed()
+        {
+            string one = Path.Combine(FormDriver.NewFolder(), "one.dat");
+            File.WriteAllLines(one, new[] { "PIXEL_ID,DATE,VALUE" });
+            string eleven = FormDriver.Raw("10390,01/01/2010,0100,0.1,a,b,c,d,e,f,g");
+
+            Assert.Equal(new[] { "PIXEL_ID,DATE,VALUE" }, FormDriver.Get<ListBox>(Open(one), "listBox_preview").Items.Cast<string>());
+            Assert.Equal("10390,01/01/2010,0100,0.1,a,b,c,d,e,f,g", FormDriver.Get<ListBox>(Open(eleven), "listBox_preview").Items[1]);
+        }
+
+        [Fact]
         public void PeriodAndTimeStepAreSetFromTheRawData()
         {
             NEXRAD_Rain_SFWMD_to_dfs0 form = Open(FormDriver.Raw(FormDriver.Rain.Concat(new[] { "10391,01/01/2010,0300,x" }).ToArray()));

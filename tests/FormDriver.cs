@@ -184,6 +184,16 @@ namespace EvnoMex.Tests
                 (Directory.GetFiles(Path.GetDirectoryName(raw), "*.dfs0").Length < 2000).ToString() };
         }
 
+        /// <summary>The 2011 and 2012 forms: creates the dfs0 files of a raw file removed after its period was read; returns the status and the log's last line.</summary>
+        public static string[] CreateAfterTheRawFileIsGone(Form form)
+        {
+            string raw = Raw(Rain);
+            Call(Open(form, raw), "button_TimeFromRawData_Click", null, null);
+            File.Delete(raw);
+            Call(form, "button_CreateDfs0_Click", null, null);
+            return new[] { Get<ToolStripStatusLabel>(form, "toolStripStatusLabel1").Text, File.ReadAllLines(Path.Combine(Path.GetDirectoryName(raw), "raw.log")).Last() };
+        }
+
         /// <summary>A raw data file of many pixels, two hours of rain each.</summary>
         public static string RawOfPixels(int pixels)
         {

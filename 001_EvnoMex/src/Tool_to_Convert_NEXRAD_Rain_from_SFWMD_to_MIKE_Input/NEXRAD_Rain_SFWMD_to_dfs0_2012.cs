@@ -258,10 +258,11 @@ namespace EvnoMex
       long PixelID = -1;
       int iCols = 0;
       int[] len = new int[10];
+      StreamReader sr = null;
       try
       {
         String fullpath = Path.Combine(comboBox_PathRaw.Items[comboBox_PathRaw.SelectedIndex].ToString(), textBox_NameRaw.Text);
-        StreamReader sr = new StreamReader(fullpath, Encoding.Default, true);
+        sr = new StreamReader(fullpath, Encoding.Default, true);
         while (sr.Peek() != -1 && iItem < nlines)
         {
           String line = sr.ReadLine().Trim();
@@ -270,6 +271,7 @@ namespace EvnoMex
             String[] cells = line.Split(_separators, StringSplitOptions.RemoveEmptyEntries);
             if (iItem == 0) _header = cells;
             if (iCols < cells.Length) iCols = cells.Length;
+            if (len.Length < cells.Length) Array.Resize(ref len, cells.Length);
             for (int k = 0; k < cells.Length; k++)
             {
               if (len[k] < cells[k].Length) len[k] = cells[k].Length;
@@ -290,7 +292,7 @@ namespace EvnoMex
               }
               try
               {
-                if (DateTimeSingleCol)
+                if (DateTimeSingleCol && iItem > 1)
                   cells = SetDateTimeToSingleColumn(cells);
 
                 PixelID = Int64.Parse(cells[(int)numericUpDown_PixelID.Value - 1]);
@@ -305,12 +307,11 @@ namespace EvnoMex
                   else
                     f = cells[(int)numericUpDown_Date.Value - 1].Split('-');
                   d = new DateTime(Convert.ToInt32(f[2]), Convert.ToInt32(f[0]), Convert.ToInt32(f[1]));
-                  d.Add(TimeSpan.ParseExact(cells[(int)numericUpDown_Time.Value - 1], TimeFormat, CultureInfo.InvariantCulture));
 
                   DateTime t = DateTime.ParseExact("1/31/2000 " + cells[(int)numericUpDown_Time.Value - 1], "M/dd/yyyy " + TimeFormat, CultureInfo.InvariantCulture);
-                  d.AddHours(t.Hour);
-                  d.AddMinutes(t.Minute);
-                  d.AddSeconds(t.Second);
+                  d = d.AddHours(t.Hour);
+                  d = d.AddMinutes(t.Minute);
+                  d = d.AddSeconds(t.Second);
                 }
                 float f1 = float.Parse(cells[(int)numericUpDown_Value.Value - 1]);
 
@@ -332,6 +333,7 @@ namespace EvnoMex
       }
       catch (Exception)
       {
+        if (sr != null) sr.Close();
         listBox_preview.Items.Clear();
         MessageBox.Show("Unable to read file " + Environment.NewLine + textBox_NameRaw.Text + Environment.NewLine + iItem + "/" + nlines + " lines read.",
           "Error Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -550,7 +552,7 @@ namespace EvnoMex
         while (sr.Peek() != -1 && !_okESCpressed)
         {
           String line = sr.ReadLine().Trim();
-          nBytes += (line.Length + 1) * 2;
+          nBytes += line.Length + 1;
           if (line.Trim().Length > 0)
           {
             iItem++;
@@ -753,6 +755,7 @@ namespace EvnoMex
       int nFiles = 0;
       long nBytes = 0;
       int nUndefin = 0;
+      String sError = null;
       try
       {
         String fullpath = Path.Combine(comboBox_PathRaw.Items[comboBox_PathRaw.SelectedIndex].ToString(), textBox_NameRaw.Text);
@@ -883,7 +886,8 @@ namespace EvnoMex
       }
       catch (Exception e1)
       {
-        Console.WriteLine("Error: " + e1.Message);
+        sError = "Error: " + e1.Message;
+        _logfile.WriteLine(sError);
       }
 
       if (checkBox_Undefined.Checked == true && nUndefin > 0)
@@ -891,10 +895,10 @@ namespace EvnoMex
 
       if (_okESCpressed)
         _logfile.WriteLine("Process Aborted By User");
-      else
+      else if (sError == null)
           _logfile.WriteLine("Process Successfully Completed");
 
-      toolStripStatusLabel1.Text = (_okESCpressed ? "Process Aborted By User" : (nFiles + " pixel data processed and dfs0 files created"));
+      toolStripStatusLabel1.Text = (_okESCpressed ? "Process Aborted By User" : sError ?? (nFiles + " pixel data processed and dfs0 files created"));
       toolStripProgressBar1.Value = 100;
       tabControl1.Enabled = true;
     }
@@ -1226,12 +1230,14 @@ namespace EvnoMex
         String readline = "";
         Int64 nHasFile = 0;
         Int64 nNotCreated = 0;
+        StreamReader sr = null;
+        StreamWriter sw = null;
         try
         {
           String fullpath = Path.Combine(comboBox_PathSHE.Items[comboBox_PathSHE.SelectedIndex].ToString(), textBox_NameSHE.Text);
           FileInfo infoF = new FileInfo(fullpath);
-          StreamReader sr = new StreamReader(fullpath, Encoding.Default, true);
-          StreamWriter sw = new StreamWriter(Path.Combine(comboBox_PathSHE.Items[comboBox_PathSHE.SelectedIndex].ToString(), outName), false);
+          sr = new StreamReader(fullpath, Encoding.Default, true);
+          sw = new StreamWriter(Path.Combine(comboBox_PathSHE.Items[comboBox_PathSHE.SelectedIndex].ToString(), outName), false);
           while (sr.Peek() != -1)
           {
             nLines++;
@@ -1353,6 +1359,8 @@ namespace EvnoMex
         }
         catch
         {
+          if (sr != null) sr.Close();
+          if (sw != null) sw.Close();
           MessageBox.Show("Unable to read completely file " + Environment.NewLine +
             textBox_NameSHE.Text + Environment.NewLine + "At line " + nLines.ToString("0") +":" + readline,
              "Error Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1520,7 +1528,7 @@ namespace EvnoMex
           {
             DateTime d = DateTime.ParseExact(stringDate, "M-dd-yyyy", CultureInfo.InvariantCulture);
             DateFormat = "MM-dd-yyyy";
-            comboBox_DateF.SelectedIndex = 0;
+            comboBox_DateF.SelectedIndex = 1;
           }
           catch (Exception)
           { }
@@ -1531,7 +1539,7 @@ namespace EvnoMex
           {
             DateTime d = DateTime.ParseExact(stringDate, "MM-d-yyyy", CultureInfo.InvariantCulture);
             DateFormat = "MM-dd-yyyy";
-            comboBox_DateF.SelectedIndex = 0;
+            comboBox_DateF.SelectedIndex = 1;
           }
           catch (Exception)
           { }
@@ -1542,7 +1550,7 @@ namespace EvnoMex
           {
             DateTime d = DateTime.ParseExact(stringDate, "M-d-yyyy", CultureInfo.InvariantCulture);
             DateFormat = "MM-dd-yyyy";
-            comboBox_DateF.SelectedIndex = 0;
+            comboBox_DateF.SelectedIndex = 1;
           }
           catch (Exception)
           { }

@@ -225,7 +225,7 @@ namespace EvnoMex
                 return false;
             }
 
-            if (noLinesRead < nlines && noLinesRead>1) nlines = noLinesRead;
+            if (noLinesRead < nlines) nlines = noLinesRead;
 
             s = noLinesRead.ToString("0") + " rows read from text file.";
             _logfile.WriteLine(s);
@@ -233,7 +233,7 @@ namespace EvnoMex
 
             int numberColumnsMax = 0;
             
-            int[] numberCharactersMax = new int[10]; // assumes max 10 columns
+            int[] numberCharactersMax = new int[10]; // 10 columns, more when a line has more
 
             string[] cells;
 
@@ -245,6 +245,7 @@ namespace EvnoMex
                 if (lineNumber == 0) _header = cells;
 
                 if (numberColumnsMax < cells.Length) numberColumnsMax = cells.Length;
+                if (numberCharactersMax.Length < cells.Length) Array.Resize(ref numberCharactersMax, cells.Length);
 
                 for (int i = 0; i < cells.Length; i++)
                 {
@@ -983,6 +984,7 @@ namespace EvnoMex
                                                         _logfile.Flush();
                                                         MessageBox.Show(MessageError, "Error Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                         tabControl1.Enabled = true;
+                                                        sr.Close();
                                                         return;
                                                     }
                                                 }
@@ -1291,54 +1293,55 @@ namespace EvnoMex
                 string fileName2 = fileName;
                 while (File.Exists(fileName2))
                 {
-                    fileName2 = fileName2.Substring(0, fileName2.Length - 5) + "_.txt";
+                    fileName2 = fileName2.Substring(0, fileName2.Length - 4) + "_.txt";
                 }
                 File.Copy(fileName, fileName2);
             }
 
-            StreamWriter sw = new StreamWriter(fileName);
-
-            sw.WriteLine(0);
-
-            if (radioButton_RawEquidistant.Checked)
+            using (StreamWriter sw = new StreamWriter(fileName))
             {
-                double dtSeconds = (aDateTime[1]).Subtract(aDateTime[0]).TotalSeconds;
-                sw.WriteLine((int)(dtSeconds / 60));
-            }
-            else
-            {
-                decimal tTemp = numericUpDown_TimeStep.Value;
-                String sUnitsTemo = comboBox_TimeStepUnit.Text; // days, hours, minutes
 
-                switch (sUnitsTemo)
+                sw.WriteLine(0);
+
+                if (radioButton_RawEquidistant.Checked)
                 {
-                     case "hours":
-                        sw.WriteLine((int)(tTemp * 60));
-                        break;
-                      case "minutes":
-                        sw.WriteLine((int)tTemp);
-                        break;
-                      case "days":
-                         sw.WriteLine((int)(tTemp * 24 * 60));
-                        break;
+                    double dtSeconds = (aDateTime[1]).Subtract(aDateTime[0]).TotalSeconds;
+                    sw.WriteLine((int)(dtSeconds / 60));
                 }
+                else
+                {
+                    decimal tTemp = numericUpDown_TimeStep.Value;
+                    String sUnitsTemo = comboBox_TimeStepUnit.Text; // days, hours, minutes
+
+                    switch (sUnitsTemo)
+                    {
+                         case "hours":
+                            sw.WriteLine((int)(tTemp * 60));
+                            break;
+                          case "minutes":
+                            sw.WriteLine((int)tTemp);
+                            break;
+                          case "days":
+                             sw.WriteLine((int)(tTemp * 24 * 60));
+                            break;
+                    }
                
-            }
-            for (long j = 0; j < na; j++)
-            {  // no check whether the value is statistical or not
-                if (aValue[j]!=0)
-                {
-                    int iyear = (int)aDateTime[j].Year;
-                    int imonth = (int)aDateTime[j].Month;
-                    int iday = (int)aDateTime[j].Day;
-                    double dHours = (double)(aDateTime[j].TimeOfDay.TotalHours);
-                    sw.WriteLine(iyear.ToString().PadRight(8) + imonth.ToString().PadRight(8) + iday.ToString().PadRight(8)
-                        + dHours.ToString("F3").PadRight(8) + aValue[j].ToString("F3"));
-
                 }
-            }
+                for (long j = 0; j < na; j++)
+                {  // no check whether the value is statistical or not
+                    if (aValue[j]!=0)
+                    {
+                        int iyear = (int)aDateTime[j].Year;
+                        int imonth = (int)aDateTime[j].Month;
+                        int iday = (int)aDateTime[j].Day;
+                        double dHours = (double)(aDateTime[j].TimeOfDay.TotalHours);
+                        sw.WriteLine(iyear.ToString().PadRight(8) + imonth.ToString().PadRight(8) + iday.ToString().PadRight(8)
+                            + dHours.ToString("F3").PadRight(8) + aValue[j].ToString("F3"));
 
-            sw.Close();
+                    }
+                }
+
+            }
         }
 
         private void button_FileDfs0_Click(object sender, EventArgs e)
@@ -1481,13 +1484,15 @@ namespace EvnoMex
                 long noFilesCreated = 0;
                 long noFilesNotCreated = 0;
 
+                StreamReader srIn = null;
+                StreamWriter srOut = null;
                 try
                 {
                     string sFilePath = Path.Combine(comboBox_PathSHE.Items[comboBox_PathSHE.SelectedIndex].ToString(), textBox_NameSHE.Text);
 
                     FileInfo fi = new FileInfo(sFilePath);
-                    StreamReader srIn = new StreamReader(sFilePath, Encoding.Default, true);
-                    StreamWriter srOut = new StreamWriter(Path.Combine(comboBox_PathSHE.Items[comboBox_PathSHE.SelectedIndex].ToString(), sNewOutputSHE), false);
+                    srIn = new StreamReader(sFilePath, Encoding.Default, true);
+                    srOut = new StreamWriter(Path.Combine(comboBox_PathSHE.Items[comboBox_PathSHE.SelectedIndex].ToString(), sNewOutputSHE), false);
 
                     string LineTemp2;
                     string LineTemp3;
@@ -1640,6 +1645,8 @@ namespace EvnoMex
                 }
                 catch
                 {
+                    if (srIn != null) srIn.Close();
+                    if (srOut != null) srOut.Close();
                     MessageBox.Show("Unable to read completely file " + Environment.NewLine + textBox_NameSHE.Text + Environment.NewLine + "At line " + numberLinesRead.ToString("0") + ":" + LineTemp, "Error Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     string msg = "Unable to read completely the file";
                     _logfile.WriteLine(msg);
