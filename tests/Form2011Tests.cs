@@ -97,6 +97,16 @@ namespace EvnoMex.Tests
                 "2010-01-01 04:00:00\t0", "2010-01-01 05:00:00\t0.25" }, FormDriver.Steps(FormDriver.Dfs0(raw, "10390")).Take(6));
             Assert.Equal("2010-01-01 02:00:00\t0.1", FormDriver.Steps(FormDriver.Dfs0(raw, "10391"))[2]);
             Assert.Equal("old", File.ReadAllText(Path.Combine(Path.GetDirectoryName(raw), "10391_.dfs0")));
+            File.AppendAllText(raw, ""); // the raw file is no longer open
+        }
+
+        [Fact]
+        public void ACreationThatFailsIsReportedAsAnError()
+        {
+            string[] statusAndLog = FormDriver.CreateAfterTheRawFileIsGone(new NEXRAD_Rain_SFWMD_to_dfs0_2011());
+
+            Assert.StartsWith("Error: ", statusAndLog[0]);
+            Assert.Equal(statusAndLog[0], statusAndLog[1]);
         }
 
         [Fact]

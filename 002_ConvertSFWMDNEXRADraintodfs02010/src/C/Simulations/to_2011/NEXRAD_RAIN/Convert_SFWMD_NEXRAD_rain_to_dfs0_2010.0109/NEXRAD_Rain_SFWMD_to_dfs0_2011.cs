@@ -282,10 +282,11 @@ namespace EvnoMex
             long TS = -1;
             int nCols = 0;
             int[] colWidth = new int[10];
+            StreamReader sr = null;
 
             try
             {
-                StreamReader sr = new StreamReader(Path.Combine(comboBox_PathRaw.Items[comboBox_PathRaw.SelectedIndex].ToString(), textBox_NameRaw.Text), Encoding.Default, true);
+                sr = new StreamReader(Path.Combine(comboBox_PathRaw.Items[comboBox_PathRaw.SelectedIndex].ToString(), textBox_NameRaw.Text), Encoding.Default, true);
 
                 while (sr.Peek() != -1 && nRows < nlines)
                 {
@@ -297,6 +298,7 @@ namespace EvnoMex
                         if (nRows == 0) _header = segments;
 
                         if (nCols < segments.Length) nCols = segments.Length;
+                        if (colWidth.Length < segments.Length) Array.Resize(ref colWidth, segments.Length);
                         for (int i = 0; i < segments.Length; i++)
                         {
                             if (colWidth[i] < segments[i].Length) colWidth[i] = segments[i].Length;
@@ -330,7 +332,6 @@ namespace EvnoMex
                                         str = segments[(int)numericUpDown_Date.Value - 1].Split('-');
                                     }
                                     dt = new DateTime(Convert.ToInt32(str[2]), Convert.ToInt32(str[0]), Convert.ToInt32(str[1]));
-                                    dt.Add(TimeSpan.ParseExact(segments[(int)numericUpDown_Time.Value - 1], TimeFormat, CultureInfo.InvariantCulture));
 
                                     d2 = DateTime.ParseExact("1/31/2000 " + segments[(int)numericUpDown_Time.Value - 1],
                                                              "M/dd/yyyy " + TimeFormat, CultureInfo.InvariantCulture);
@@ -357,6 +358,7 @@ namespace EvnoMex
             }
             catch
             {
+                if (sr != null) sr.Close();
                 listBox_preview.Items.Clear();
                 MessageBox.Show("Unable to read file " + Environment.NewLine + textBox_NameRaw.Text, "Error Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -581,7 +583,7 @@ namespace EvnoMex
                 while (sr.Peek() != -1 && !_okESCpressed)
                 {
                     string s = sr.ReadLine().Trim();
-                    nrow += (s.Length + 1) * 2; //dos character to estimate bytes
+                    nrow += s.Length + 1; //a byte per character and line end to estimate bytes
 
 
                     if (s.Trim().Length > 0)
@@ -765,6 +767,7 @@ namespace EvnoMex
             int processCount = 0;
             long nrow = 0;
             int nChangedUndefined = 0;
+            string sError = null;
 
             try
             {
@@ -892,6 +895,7 @@ namespace EvnoMex
                     }
                     strX = s;
                 }
+                sr.Close();
 
                 if (ni > 0)
                 {
@@ -900,12 +904,13 @@ namespace EvnoMex
             }
             catch (Exception ex)
             {
-                Console.WriteLine("Error: " + ex.Message);
+                sError = "Error: " + ex.Message;
+                _logfile.WriteLine(sError);
             }
             if ((checkBox_Undefined.Checked) && nChangedUndefined > 0) _logfile.WriteLine("--Warning: " + nChangedUndefined + " total Undefined Values replaced with Zero.");
             if (_okESCpressed) _logfile.WriteLine("Process Aborted By User");
-            else _logfile.WriteLine("Process Successfully Completed");
-            toolStripStatusLabel1.Text = _okESCpressed ? "Process Aborted By User" : processCount + " pixel data processed and dfs0 files created";
+            else if (sError == null) _logfile.WriteLine("Process Successfully Completed");
+            toolStripStatusLabel1.Text = _okESCpressed ? "Process Aborted By User" : sError ?? processCount + " pixel data processed and dfs0 files created";
             toolStripProgressBar1.Value = 100;
             tabControl1.Enabled = true;
         }
@@ -1154,13 +1159,15 @@ namespace EvnoMex
             long nTS_Exist = 0;
             long nTS_Created = 0;
             string s = "";
+            StreamReader srIn = null;
+            StreamWriter sw = null;
             try
             {
                 string fnIn = Path.Combine(comboBox_PathSHE.Items[comboBox_PathSHE.SelectedIndex].ToString(), textBox_NameSHE.Text);
                 FileInfo fi = new System.IO.FileInfo(fnIn);
-                StreamReader srIn = new StreamReader(fnIn, Encoding.Default, true);
+                srIn = new StreamReader(fnIn, Encoding.Default, true);
 
-                StreamWriter sw = new StreamWriter(Path.Combine(comboBox_PathSHE.Items[comboBox_PathSHE.SelectedIndex].ToString(), outFileName), false);
+                sw = new StreamWriter(Path.Combine(comboBox_PathSHE.Items[comboBox_PathSHE.SelectedIndex].ToString(), outFileName), false);
 
                 while (srIn.Peek() != -1)
                 {
@@ -1278,6 +1285,8 @@ namespace EvnoMex
             }
             catch
             {
+                if (srIn != null) srIn.Close();
+                if (sw != null) sw.Close();
                 MessageBox.Show("Unable to read completely file " + Environment.NewLine + textBox_NameSHE.Text + Environment.NewLine + "At line " + nLine.ToString("0") + ":" + s,
                                 "Error Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 s = "Unable to read completely the file";
