@@ -477,11 +477,11 @@ namespace EvnoMex
                 string[] cellsTemp;
 
                 bool okBreak = false;
-                long fileSystemSize = 0;
+                long charactersRead = 0;
                 while (sr.Peek() != -1 && !okBreak)
                 {
                     string t = sr.ReadLine();
-                    fileSystemSize = fileSystemSize + t.Length + 1;
+                    charactersRead = charactersRead + t.Length + 1;
                     if (t.Trim().Length > 0)
                     {
                         numberLinesRead++;
@@ -506,8 +506,7 @@ namespace EvnoMex
                                     {
                                         if (cellsDateTimeSplit.Length == 1 && iDateTime + 1 != iPixelID && iDateTime + 1 != iValue)
                                         {
-                                            string[] s = new string[] { cellsDateTimeSplit[0], cellsTemp[iDateTime + 1] };
-                                            cellsDateTimeSplit = s;
+                                            cellsDateTimeSplit = new string[] { cellsDateTimeSplit[0], cellsTemp[iDateTime + 1] };
                                         }
 
                                         dateTimeTemp = Convert.ToDateTime(cellsDateTimeSplit[0]);
@@ -585,7 +584,7 @@ namespace EvnoMex
                                         }
 
                                         toolStripStatusLabel1.Text = Message;
-                                        toolStripProgressBar1.Value = (int)Math.Round(100.0 * fileSystemSize / fi.Length);
+                                        toolStripProgressBar1.Value = (int)Math.Round(100.0 * charactersRead / fi.Length);
                                         Application.DoEvents();
                                     }
 
@@ -799,14 +798,14 @@ namespace EvnoMex
                 float valueTemp;
                 DateTime dateTimeTemp;
                 string[] cellsTemp;
-                long fileSystemSize = 0;
+                long charactersRead = 0;
 
                 string stringLastLine = "";                
 
                 while (sr.Peek() != -1 && !okBreak)
                 {
                     string t = sr.ReadLine();
-                    fileSystemSize = fileSystemSize + t.Length+1;
+                    charactersRead = charactersRead + t.Length+1;
                     if (t.Trim().Length > 0)
                     {
                         numberLinesRead++;
@@ -831,8 +830,7 @@ namespace EvnoMex
                                     {                                      
                                         if (cellsDateTimeSplit.Length == 1 && iDateTime + 1 != iPixelID && iDateTime + 1 != iValue)
                                         {
-                                            string[] s = new string[] { cellsDateTimeSplit[0], cellsTemp[iDateTime+1] };
-                                            cellsDateTimeSplit = s;
+                                            cellsDateTimeSplit = new string[] { cellsDateTimeSplit[0], cellsTemp[iDateTime+1] };
                                         }
 
                                         dateTimeTemp = Convert.ToDateTime(cellsDateTimeSplit[0]);
@@ -931,7 +929,7 @@ namespace EvnoMex
                                         }
 
                                         toolStripStatusLabel1.Text = Message;
-                                        toolStripProgressBar1.Value = (int)Math.Round(100.0 * fileSystemSize / fi.Length);                                        
+                                        toolStripProgressBar1.Value = (int)Math.Round(100.0 * charactersRead / fi.Length);                                        
                                         Application.DoEvents();
                                     }
 
@@ -1311,9 +1309,9 @@ namespace EvnoMex
                 else
                 {
                     decimal tTemp = numericUpDown_TimeStep.Value;
-                    String sUnitsTemo = comboBox_TimeStepUnit.Text; // days, hours, minutes
+                    String sUnitsTemp = comboBox_TimeStepUnit.Text; // days, hours, minutes
 
-                    switch (sUnitsTemo)
+                    switch (sUnitsTemp)
                     {
                          case "hours":
                             sw.WriteLine((int)(tTemp * 60));
@@ -1331,10 +1329,10 @@ namespace EvnoMex
                 {  // no check whether the value is statistical or not
                     if (aValue[j]!=0)
                     {
-                        int iyear = (int)aDateTime[j].Year;
-                        int imonth = (int)aDateTime[j].Month;
-                        int iday = (int)aDateTime[j].Day;
-                        double dHours = (double)(aDateTime[j].TimeOfDay.TotalHours);
+                        int iyear = aDateTime[j].Year;
+                        int imonth = aDateTime[j].Month;
+                        int iday = aDateTime[j].Day;
+                        double dHours = aDateTime[j].TimeOfDay.TotalHours;
                         sw.WriteLine(iyear.ToString().PadRight(8) + imonth.ToString().PadRight(8) + iday.ToString().PadRight(8)
                             + dHours.ToString("F3").PadRight(8) + aValue[j].ToString("F3"));
 
@@ -1611,7 +1609,7 @@ namespace EvnoMex
 
                                 }
 
-                            } // in [PricipitationRate]
+                            } // in [PrecipitationRate]
                             
                         }
 
