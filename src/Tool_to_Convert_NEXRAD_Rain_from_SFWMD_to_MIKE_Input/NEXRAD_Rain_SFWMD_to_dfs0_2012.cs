@@ -10,7 +10,6 @@ namespace EvnoMex
   using System.Globalization;
   using System.Diagnostics;
 
-  using EvnoMex;
   using DHI.Generic.MikeZero;
   using DHI.Generic.MikeZero.DFS;
 
@@ -539,7 +538,7 @@ namespace EvnoMex
       long iItem = 0;
       String sPID = "";
       String sPID2 = "";
-      String skipLine = "";
+      String lastLine = "";
       long nBytes = 0;
       TSmin1 = Int32.MaxValue;
       TSmin2 = Int32.MaxValue;
@@ -644,7 +643,7 @@ namespace EvnoMex
               }
             }
           }
-          skipLine = line;
+          lastLine = line;
         }
         sr.Close();
 
@@ -747,7 +746,7 @@ namespace EvnoMex
       long iItem = 0;
       String sPID = "";
       String sPID2 = "";
-      String skipLine = "";
+      String lastLine = "";
       TSmin0 = TSmin1;
       Int32 Delta = 2;
       int nZeroes = 0;
@@ -861,7 +860,7 @@ namespace EvnoMex
                   if ((comboBox_OutTS.SelectedIndex == 0) && (RainValue[iDT] > 0))
                   {
                     _logfile.WriteLine("Warning: rainfall amount of " + f1 + " merged to previous " + RainValue[iDT] + " inches at line " + line);
-                    _logfile.WriteLine("    Line " + (iItem - 1) + " :" + skipLine);
+                    _logfile.WriteLine("    Line " + (iItem - 1) + " :" + lastLine);
                     _logfile.WriteLine("    Line " + iItem + " :" + line);
                   }
                   RainValue[iDT] += f1;
@@ -874,7 +873,7 @@ namespace EvnoMex
               }
             }
           }
-          skipLine = line;
+          lastLine = line;
         }
         sr.Close();
 
@@ -909,8 +908,9 @@ namespace EvnoMex
       if (File.Exists(outFile)) // Create a copy as a backup of old file
       {
         String backupName = outFile;
-        for (; File.Exists(backupName); backupName = backupName.Substring(0, backupName.Length - 5) + "_.dfs0")
+        while (File.Exists(backupName))
         {
+          backupName = backupName.Substring(0, backupName.Length - 5) + "_.dfs0";
         }
         File.Copy(outFile, backupName);
       }
@@ -944,7 +944,7 @@ namespace EvnoMex
       DynItem.Set(sPixelId + " Rain", eumQuantity.Create(eumItem.eumIRainfall, eumUnit.eumUinch), DfsSimpleType.Float);
       DynItem.SetValueType(DataValueType.StepAccumulated);
       DynItem.SetAxis(factory.CreateAxisEqD0());
-      DynItem.SetReferenceCoordinates((float)1.0, (float)2.0, (float)3.0);
+      DynItem.SetReferenceCoordinates(1, 2, 3);
       dfsbuilder.AddDynamicItem(DynItem.GetDynamicItemInfo());
 
       // The builder has been constructed with all information. Create the file.
@@ -990,8 +990,8 @@ namespace EvnoMex
         _logfile.WriteLine("  Warning: dfs0 file set as NonEqCalendarAxis");
       }
       dfs0rain.dT = dt;
-      if (eqCalendarAxis) dfs0rain.TType = DHI.Generic.MikeZero.DFS.TimeAxisType.CalendarEquidistant;
-      else dfs0rain.TType = DHI.Generic.MikeZero.DFS.TimeAxisType.CalendarNonEquidistant;
+      if (eqCalendarAxis) dfs0rain.TType = TimeAxisType.CalendarEquidistant;
+      else dfs0rain.TType = TimeAxisType.CalendarNonEquidistant;
       dfs0rain.nI = 1;
       dfs0rain.NameI = new string[1] { sPixelId + " Rain" };
       dfs0rain.QuantityI = new eumQuantity[1] { eumQuantity.Create(eumItem.eumIRainfall, eumUnit.eumUinch) };
@@ -1244,12 +1244,12 @@ namespace EvnoMex
             readline = sr.ReadLine();
             LineBytes += (readline.Length + 1);
             String line = readline;
-            String Uline = readline.Trim();
-            if (Uline.Length > 0)
+            String trimmedLine = readline.Trim();
+            if (trimmedLine.Length > 0)
             {
               if (!ok_PrecipRate)
               {
-                ok_PrecipRate = Uline.Equals(PrecipRate_init, StringComparison.OrdinalIgnoreCase);
+                ok_PrecipRate = trimmedLine.Equals(PrecipRate_init, StringComparison.OrdinalIgnoreCase);
                 if (ok_PrecipRate)
                 {
                   _logfile.WriteLine("Starting section " + PrecipRate_init + " at line");
@@ -1258,7 +1258,7 @@ namespace EvnoMex
               }
               else
               {
-                ok_PrecipRate = !Uline.Equals(PrecipRate_last, StringComparison.OrdinalIgnoreCase);
+                ok_PrecipRate = !trimmedLine.Equals(PrecipRate_last, StringComparison.OrdinalIgnoreCase);
                 if (!ok_PrecipRate)
                 {
                   _logfile.WriteLine("Ending section " + PrecipRate_last + " at line");
@@ -1270,7 +1270,7 @@ namespace EvnoMex
               {
                 if (!okTS)
                 {
-                  okTS = Uline.Equals(TimeSeries_Sect1, StringComparison.OrdinalIgnoreCase);
+                  okTS = trimmedLine.Equals(TimeSeries_Sect1, StringComparison.OrdinalIgnoreCase);
                   if (okTS)
                   {
                     _logfile.WriteLine("Starting section " + TimeSeries_Sect1 + " at line");
@@ -1279,7 +1279,7 @@ namespace EvnoMex
                 }
                 else
                 {
-                  okTS = !Uline.Equals(TimeSeries_Sect2, StringComparison.OrdinalIgnoreCase);
+                  okTS = !trimmedLine.Equals(TimeSeries_Sect2, StringComparison.OrdinalIgnoreCase);
                   if (!okTS)
                   {
                     _logfile.WriteLine("Ending section " + TimeSeries_Sect2 + "at line");
@@ -1293,7 +1293,7 @@ namespace EvnoMex
 
               if (ok_PrecipRate && okTS)
               {
-                if (Uline.Length >= "GRIDCODE =".Length && Uline.Substring(0, "GRIDCODE =".Length).Equals("GRIDCODE =", StringComparison.OrdinalIgnoreCase))
+                if (trimmedLine.Length >= "GRIDCODE =".Length && trimmedLine.Substring(0, "GRIDCODE =".Length).Equals("GRIDCODE =", StringComparison.OrdinalIgnoreCase))
                 {
                   _logfile.WriteLine("nTS=" + nTS.ToString("0") + ": GRIDCODE at line");
                   _logfile.WriteLine(readline);
@@ -1301,10 +1301,10 @@ namespace EvnoMex
                   {
                     _logfile.WriteLine("Warning: sGRIDCODE = " + sGRIDCODE);
                   }
-                  sGRIDCODE = Uline.Substring(10).Trim();
+                  sGRIDCODE = trimmedLine.Substring(10).Trim();
                   nHasFile++;
                 }
-                else if (Uline.Length >= "FILE_NAME =".Length && Uline.Substring(0, "FILE_NAME =".Length).Equals("FILE_NAME =", StringComparison.OrdinalIgnoreCase))
+                else if (trimmedLine.Length >= "FILE_NAME =".Length && trimmedLine.Substring(0, "FILE_NAME =".Length).Equals("FILE_NAME =", StringComparison.OrdinalIgnoreCase))
                 {
                   _logfile.WriteLine("nTS=" + nTS.ToString("0") + ": FILE_NAME at line");
                   _logfile.WriteLine(readline);
@@ -1327,7 +1327,7 @@ namespace EvnoMex
                     sGRIDCODE = "";
                   }
                 }
-                else if (Uline.Length >= "ITEM_NUMBERS =".Length && Uline.Substring(0, "ITEM_NUMBERS =".Length).Equals("ITEM_NUMBERS =", StringComparison.OrdinalIgnoreCase))
+                else if (trimmedLine.Length >= "ITEM_NUMBERS =".Length && trimmedLine.Substring(0, "ITEM_NUMBERS =".Length).Equals("ITEM_NUMBERS =", StringComparison.OrdinalIgnoreCase))
                 {
                   _logfile.WriteLine("nTS=" + nTS.ToString("0") + ": ITEM_NUMBERS at line");
                   _logfile.WriteLine(readline);
