@@ -565,7 +565,7 @@ namespace EvnoMex
             string sP_old = "";
             string sP = "";
             char[] separators = { ',', '\t', ';', '"' };
-            string strX = "";
+            string lastLine = "";
             long nrow = 0;
 
             TSmin1 = Int32.MaxValue;
@@ -576,7 +576,7 @@ namespace EvnoMex
             {
                 string sD, sT;
                 string fn = Path.Combine(comboBox_PathRaw.Items[comboBox_PathRaw.SelectedIndex].ToString(), textBox_NameRaw.Text);
-                FileInfo fi = new System.IO.FileInfo(fn);
+                FileInfo fi = new FileInfo(fn);
                 StreamReader sr = new StreamReader(fn, Encoding.Default, true);
 
 
@@ -669,7 +669,7 @@ namespace EvnoMex
                                         else TSmin2 = Math.Min(TSmin2, tsMinutes);
                                     }
                                 }
-                                //sa we go through all the dates we can update extraction
+                                //as we go through all the dates we can update extraction
                             }
                             catch (Exception ex)
                             {
@@ -677,7 +677,7 @@ namespace EvnoMex
                             }
                         }
                     }
-                    strX = s;
+                    lastLine = s;
                 }
                 sr.Close();
                 if (numericUpDown_DSdd.Value < 5) numericUpDown_DSdd.Value = 1;
@@ -758,12 +758,12 @@ namespace EvnoMex
             string sP_old = "";
             string sP = "";
             char[] separators = { ',', '\t', ';', '"' };
-            string strX = "";
+            string lastLine = "";
 
             ts = TSmin1;
             int tol = 2;  // 2 minutes tolerance for date time match
             int undefinedCount = 0;
-            int pixelCount = 0;
+            int positiveCount = 0;
             int processCount = 0;
             long nrow = 0;
             int nChangedUndefined = 0;
@@ -772,7 +772,7 @@ namespace EvnoMex
             try
             {
                 string fn = Path.Combine(comboBox_PathRaw.Items[comboBox_PathRaw.SelectedIndex].ToString(), textBox_NameRaw.Text);
-                FileInfo fi = new System.IO.FileInfo(fn);
+                FileInfo fi = new FileInfo(fn);
                 StreamReader sr = new StreamReader(fn, Encoding.Default, true);
 
                 while (sr.Peek() != -1 && !_okESCpressed)
@@ -844,7 +844,7 @@ namespace EvnoMex
                                     f1 = float.Parse(strNumbers[nV]);
                                 }
 
-                                if (f1 > 0) pixelCount++;
+                                if (f1 > 0) positiveCount++;
 
                                 if (!sP_old.Equals(sP))
                                 {
@@ -861,14 +861,14 @@ namespace EvnoMex
                                     ni = 0;
                                     ts = TSmin1;
                                     undefinedCount = 0;
-                                    pixelCount = 0;
+                                    positiveCount = 0;
                                     processCount++;
                                 }
 
                                 if (comboBox_OutTS.SelectedIndex == 0 && ts == TSmin1 && Math.Abs(aDateTime[ni].Subtract(Jan1_2002).TotalMinutes) < tol)
                                     ts = TSmin2;
 
-                                while (ni < na && dt.Subtract(aDateTime[ni]).TotalMinutes >= tol) // advance index ni when sP_time is after aDateTime[ni]
+                                while (ni < na && dt.Subtract(aDateTime[ni]).TotalMinutes >= tol) // advance index ni when dt is after aDateTime[ni]
                                 {
                                     if (comboBox_OutTS.SelectedIndex == 0 && ts == TSmin1 && Math.Abs(aDateTime[ni].Subtract(Jan1_2002).TotalMinutes) < tol)
                                         ts = TSmin2;
@@ -880,7 +880,7 @@ namespace EvnoMex
                                     if (comboBox_OutTS.SelectedIndex == 0 && aValue[ni] > 0)
                                     {
                                         _logfile.WriteLine("Warning: rainfall amount of " + f1.ToString() + " merged to previous " + aValue[ni].ToString() + " inches at line " + s);
-                                        _logfile.WriteLine("    Line " + (n1 - 1) + " :" + strX);
+                                        _logfile.WriteLine("    Line " + (n1 - 1) + " :" + lastLine);
                                         _logfile.WriteLine("    Line " + n1 + " :" + s);
                                     }
                                     aValue[ni] += f1;  //we don't want to lose rainfall, so we add incremental rainfall if there
@@ -893,7 +893,7 @@ namespace EvnoMex
                             }
                         }
                     }
-                    strX = s;
+                    lastLine = s;
                 }
                 sr.Close();
 
@@ -972,8 +972,7 @@ namespace EvnoMex
 
             o.Item(iNew).DataType = DHI.TimeSeries.ItemDataType.Type_Float;
             o.Item(iNew).ValueType = DHI.TimeSeries.ItemValueType.Step_Accumulated;
-            int eumType1 = 100004;  // Rainfall
-            o.Item(iNew).SetItemEumType(eumType1);
+            o.Item(iNew).SetItemEumType((int)DHI.Generic.MikeZero.eumItem.eumIRainfall);
             o.Item(iNew).Name = sPixelId + " Rain";
 
             float fConversion = 1f;
@@ -1122,7 +1121,7 @@ namespace EvnoMex
             string[] fileDfs0;
             try
             {
-                fileDfs0 = Directory.GetFiles(comboBox_PathDfs0.Items[comboBox_PathDfs0.SelectedIndex].ToString(), "*.dfs0", System.IO.SearchOption.TopDirectoryOnly);
+                fileDfs0 = Directory.GetFiles(comboBox_PathDfs0.Items[comboBox_PathDfs0.SelectedIndex].ToString(), "*.dfs0", SearchOption.TopDirectoryOnly);
                 _logfile.WriteLine("A number of " + fileDfs0.Length.ToString("0") + " dfs0 files found in directory:");
                 _logfile.WriteLine("  " + comboBox_PathDfs0.Items[comboBox_PathDfs0.SelectedIndex].ToString());
             }
@@ -1164,7 +1163,7 @@ namespace EvnoMex
             try
             {
                 string fnIn = Path.Combine(comboBox_PathSHE.Items[comboBox_PathSHE.SelectedIndex].ToString(), textBox_NameSHE.Text);
-                FileInfo fi = new System.IO.FileInfo(fnIn);
+                FileInfo fi = new FileInfo(fnIn);
                 srIn = new StreamReader(fnIn, Encoding.Default, true);
 
                 sw = new StreamWriter(Path.Combine(comboBox_PathSHE.Items[comboBox_PathSHE.SelectedIndex].ToString(), outFileName), false);
